@@ -146,9 +146,9 @@ namespace MapPrez
                     MessageBox.Show("Warning!\n Number of credits depleted. \n Please purchase more credits to use MapPrez.", "Number of credits depleted", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
-            // Check if the ribbon is available
+            // Check if the ribbon is available. Credits remain here, so only the trial can have expired.
             if (Ribbon_ToolBar.AvtiveMapPrezToolbar != null)
-                Ribbon_ToolBar.AvtiveMapPrezToolbar.SetTrialExpiredMode(Ribbon_ToolBar.AvtiveMapPrezToolbar.IsTrialExpired(), true);
+                Ribbon_ToolBar.AvtiveMapPrezToolbar.SetTrialExpiredMode(Ribbon_ToolBar.AvtiveMapPrezToolbar.IsTrialExpired(), false);
 
             return true;
         }

@@ -49,9 +49,13 @@ namespace MapPrez.Tests
                         if (!f.Visible || !seen.Add(f)) continue;
                         string text = MessageBoxText(f);
                         if (text != null) Messages.Add(text);
-                        try { if (onForm != null) onForm(f); }
-                        catch (Exception ex) { error = error ?? ex; f.Close(); }
-                        if (text != null && !f.IsDisposed && f.Visible) Click(f, f.Controls.OfType<Button>().OrderBy(b => b.Left).First().Text);
+                        // Answered from the message queue, so forms that the answer opens are seen too.
+                        f.BeginInvoke(new Action(() =>
+                        {
+                            try { if (onForm != null) onForm(f); }
+                            catch (Exception ex) { error = error ?? ex; f.Close(); }
+                            if (text != null && !f.IsDisposed && f.Visible) Click(f, f.Controls.OfType<Button>().OrderBy(b => b.Left).First().Text);
+                        }));
                     }
                 };
                 timer.Start();
