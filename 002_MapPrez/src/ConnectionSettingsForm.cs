@@ -308,7 +308,7 @@ public class ConnectionSettingsForm : Form
 
         List<string>  ServersToTest = new List<string>();
         ServersToTest.Add(Help.MapPrez_LicenseKey_and_CreditsOptions_URL);
-        ServersToTest.Add("http://maps.google.com/maps/geo?q=North America&output=csv&key="+GoogleAPIKeyManager.ActiveGoogleAPIKey);
+        ServersToTest.Add("http://maps.google.com/maps/geo?q=North America&output=csv&key="+GoogleAPIKeyManager.ActiveGoogleAPIKey.GoogleAPI_Key);
         ServersToTest.Add("http://mt3.google.com/vt/lyrs=m@160000000&hl=en&x=1&y=1&z=3&s=Gali");
         ServersToTest.Add("http://mt2.google.com/vt/lyrs=m@160000000&hl=en&x=2&y=2&z=3&s=");
         ServersToTest.Add("http://mt1.google.com/vt/lyrs=m@160000000&hl=en&x=1&y=2&z=3&s=Galil");

@@ -30,7 +30,7 @@ namespace MapPrez
             GeoCodingResultItem GeoCodingResult = new GeoCodingResultItem();
 
             // The address is appended without URL encoding.
-            string RequestUrl = GeoCodingURLPrefix + Address_to_GeoCode + "&output=csv&key=" + GoogleAPIKeyManager.ActiveGoogleAPIKey;
+            string RequestUrl = GeoCodingURLPrefix + Address_to_GeoCode + "&output=csv&key=" + GoogleAPIKeyManager.ActiveGoogleAPIKey.GoogleAPI_Key;
             System.Net.WebClient DownloadClient = new System.Net.WebClient();
             if (ActiveConnectionSettings.NeedSetProxy()) // If proxy is active, we have to use it to download the data
                 DownloadClient.Proxy = ActiveConnectionSettings.GetWebProxy();
