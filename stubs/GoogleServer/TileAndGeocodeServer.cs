@@ -125,6 +125,9 @@ namespace GoogleServer
             {
                 Dictionary<string, string> P = Params(Target.Substring(9));
                 if (Get(P, "output") != "csv") return null;
+                // "lat,long" is a reverse lookup, answered with that point as Google's geocoder does.
+                Match Point = Regex.Match(Get(P, "q") ?? string.Empty, @"^\s*(-?\d+(?:\.\d+)?)\s*,\s*(-?\d+(?:\.\d+)?)\s*$");
+                if (Point.Success) return Encoding.ASCII.GetBytes("200,8," + Point.Groups[1].Value + "," + Point.Groups[2].Value);
                 string Query = Normalise(Get(P, "q") ?? string.Empty);
                 Place Found = Query.Length == 0 ? null : Geocode(Query);
                 // 601 = missing query, 602 = unknown address (Google's status codes).
