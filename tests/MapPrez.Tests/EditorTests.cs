@@ -170,7 +170,7 @@ namespace MapPrez.Tests
                     Assert.True(s.Ribbon.InsertButton.Enabled);
                     Assert.Equal(4, ActiveLicenseKey_and_Credits.CurrentLicenseKey_and_Credits.Credit_Left);
                 }
-            }, f => Assert.True(false, f.Text));
+            }, f => Assert.Fail(f.Text));
         }
 
         [Fact]
