@@ -61,7 +61,6 @@ namespace PowerPointHost
             Controls.Add(canvas);
             Controls.Add(slideList);
             Controls.Add(ribbon);
-            app.Changed += (s, e) => canvas.Invalidate();
             Timer timer = new Timer { Interval = 200, Enabled = true };
             timer.Tick += (s, e) => Sync();
             Sync();

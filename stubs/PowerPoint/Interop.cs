@@ -28,9 +28,6 @@ namespace Microsoft.Office.Interop.PowerPoint
     {
         public Presentation ActivePresentation = new Presentation();
         public DocumentWindow ActiveWindow = new DocumentWindow();
-        /// <summary>Raised by the host's window whenever a shape changes, so it can redraw.</summary>
-        public event EventHandler Changed;
-        public void RaiseChanged() { if (Changed != null) Changed(this, EventArgs.Empty); }
     }
 
     public partial class DocumentWindow
@@ -191,7 +188,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         public string Name = string.Empty;
         public int Id;
         public MsoShapeType Type;
-        public MsoTriState LockAspectRatio = MsoTriState.msoFalse;
         public TextFrame TextFrame = new TextFrame();
         public ActionSettings ActionSettings = new ActionSettings();
         public GroupShapes GroupItems = new GroupShapes();
@@ -219,13 +215,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         {
             if (ParentGroup != null) ParentGroup.GroupItems.items.Remove(this);
             else owner.items.Remove(this);
-        }
-
-        /// <summary>Whether the shape still stands on a slide (not in the COM model, where a deleted
-        /// shape throws on use).</summary>
-        public bool IsOnSlide
-        {
-            get { return ParentGroup != null ? ParentGroup.GroupItems.items.Contains(this) && ParentGroup.IsOnSlide : owner.items.Contains(this); }
         }
     }
 
