@@ -165,7 +165,7 @@ namespace MapPrez
                 return;
             }
             // Shows "credits depleted" when one more place is not covered.
-            if (!LicenseKeyManager.CheckCreditsAvaible(AssoteatedGMapUserControlForm.GetExpectedCredits() + ActiveLicenseKey_and_CreditsOptions.CurrentLicenseKey_and_CreditsOptions.PC - 1, true))
+            if (!AssoteatedGMapUserControlForm.CheckCreditsForOneMorePOI(true))
                 return;
 
             string Title = TitleTextBox.Text.Trim() != string.Empty ? TitleTextBox.Text.Trim() : Address;

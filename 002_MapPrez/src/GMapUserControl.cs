@@ -95,9 +95,7 @@ namespace MapPrez
         /// </summary>
         public bool AddPOI(string Address, string Title, string IconFileName, string CategoryName, int LinkType, string LinkText)
         {
-            // The ribbon's rule for a map (it passes MC - 1): the credits left must cover the map
-            // with one more place.
-            if (!LicenseKeyManager.CheckCreditsAvaible(GetExpectedCredits() + ActiveLicenseKey_and_CreditsOptions.CurrentLicenseKey_and_CreditsOptions.PC - 1, false))
+            if (!CheckCreditsForOneMorePOI(false))
                 return false;
 
             GeoCodingResultItem GeoCodingResult;
@@ -156,6 +154,15 @@ namespace MapPrez
         {
             GPoint Local = MainMap.FromLatLngToLocal(new PointLatLng(POI.Lat, POI.Long));
             return Local.X >= 0 && Local.Y >= 0 && Local.X < MainMap.Width && Local.Y < MainMap.Height;
+        }
+
+        /// <summary>
+        /// The ribbon's rule for a map (it passes MC - 1): the credits left must cover the map
+        /// with one more place.
+        /// </summary>
+        public bool CheckCreditsForOneMorePOI(bool MustShowMessageBox)
+        {
+            return LicenseKeyManager.CheckCreditsAvaible(GetExpectedCredits() + ActiveLicenseKey_and_CreditsOptions.CurrentLicenseKey_and_CreditsOptions.PC - 1, MustShowMessageBox);
         }
 
         /// <summary>

@@ -116,9 +116,10 @@ namespace Microsoft.Office.Interop.PowerPoint
         public Shapes(Slide slide) { this.slide = slide; }
         public int Count { get { return items.Count; } }
         /// <summary>A 1-based position or a shape name.</summary>
-        public Shape this[object Index]
+        public Shape this[object Index] { get { return Find(items, Index); } }
+        internal static Shape Find(List<Shape> items, object Index)
         {
-            get { return Index is string ? items.First(s => s.Name == (string)Index) : items[Convert.ToInt32(Index) - 1]; }
+            return Index is string ? items.First(s => s.Name == (string)Index) : items[Convert.ToInt32(Index) - 1];
         }
         internal Shape New(MsoShapeType type, string baseName, float left, float top, float width, float height)
         {
@@ -177,7 +178,7 @@ namespace Microsoft.Office.Interop.PowerPoint
     {
         internal readonly List<Shape> items = new List<Shape>();
         public int Count { get { return items.Count; } }
-        public Shape this[object Index] { get { return Index is string ? items.First(s => s.Name == (string)Index) : items[Convert.ToInt32(Index) - 1]; } }
+        public Shape this[object Index] { get { return Shapes.Find(items, Index); } }
         public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
     }
 
