@@ -22,15 +22,12 @@ namespace MapPrez
             this.ButtonsPanel = new System.Windows.Forms.FlowLayoutPanel();
             this.AddPOIButton = new System.Windows.Forms.Button();
             this.LoadPOIsButton = new System.Windows.Forms.Button();
-            this.CategoriesButton = new System.Windows.Forms.Button();
             this.InsertMapButton = new System.Windows.Forms.Button();
             this.CategoriesPanel = new System.Windows.Forms.Panel();
             this.CategoriesListBox = new System.Windows.Forms.ListBox();
             this.CategoriesLabel = new System.Windows.Forms.Label();
             this.MapContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.AddPOIHereMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.LoadPOIsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.DeleteAllPOIsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.MarkerContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.EditLinkMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ChangeIconMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -49,7 +46,6 @@ namespace MapPrez
             // 
             this.ButtonsPanel.Controls.Add(this.AddPOIButton);
             this.ButtonsPanel.Controls.Add(this.LoadPOIsButton);
-            this.ButtonsPanel.Controls.Add(this.CategoriesButton);
             this.ButtonsPanel.Controls.Add(this.InsertMapButton);
             this.ButtonsPanel.Dock = System.Windows.Forms.DockStyle.Top;
             this.ButtonsPanel.Name = "ButtonsPanel";
@@ -69,13 +65,6 @@ namespace MapPrez
             this.LoadPOIsButton.Size = new System.Drawing.Size(80, 23);
             this.LoadPOIsButton.Text = "Load places";
             this.LoadPOIsButton.Click += new System.EventHandler(this.LoadPOIsButton_Click);
-            // 
-            // CategoriesButton
-            // 
-            this.CategoriesButton.Name = "CategoriesButton";
-            this.CategoriesButton.Size = new System.Drawing.Size(80, 23);
-            this.CategoriesButton.Text = "Categories";
-            this.CategoriesButton.Click += new System.EventHandler(this.CategoriesButton_Click);
             // 
             // InsertMapButton
             // 
@@ -109,9 +98,7 @@ namespace MapPrez
             // MapContextMenu
             // 
             this.MapContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.AddPOIHereMenuItem,
-            this.LoadPOIsMenuItem,
-            this.DeleteAllPOIsMenuItem});
+            this.AddPOIHereMenuItem});
             this.MapContextMenu.Name = "MapContextMenu";
             // 
             // AddPOIHereMenuItem
@@ -119,18 +106,6 @@ namespace MapPrez
             this.AddPOIHereMenuItem.Name = "AddPOIHereMenuItem";
             this.AddPOIHereMenuItem.Text = "Add a place here...";
             this.AddPOIHereMenuItem.Click += new System.EventHandler(this.AddPOIHereMenuItem_Click);
-            // 
-            // LoadPOIsMenuItem
-            // 
-            this.LoadPOIsMenuItem.Name = "LoadPOIsMenuItem";
-            this.LoadPOIsMenuItem.Text = "Load places from file...";
-            this.LoadPOIsMenuItem.Click += new System.EventHandler(this.LoadPOIsButton_Click);
-            // 
-            // DeleteAllPOIsMenuItem
-            // 
-            this.DeleteAllPOIsMenuItem.Name = "DeleteAllPOIsMenuItem";
-            this.DeleteAllPOIsMenuItem.Text = "Delete all places";
-            this.DeleteAllPOIsMenuItem.Click += new System.EventHandler(this.DeleteAllPOIsMenuItem_Click);
             // 
             // MarkerContextMenu
             // 
@@ -176,15 +151,12 @@ namespace MapPrez
         private System.Windows.Forms.FlowLayoutPanel ButtonsPanel;
         private System.Windows.Forms.Button AddPOIButton;
         private System.Windows.Forms.Button LoadPOIsButton;
-        private System.Windows.Forms.Button CategoriesButton;
         private System.Windows.Forms.Button InsertMapButton;
         private System.Windows.Forms.Panel CategoriesPanel;
         private System.Windows.Forms.ListBox CategoriesListBox;
         private System.Windows.Forms.Label CategoriesLabel;
         private System.Windows.Forms.ContextMenuStrip MapContextMenu;
         private System.Windows.Forms.ToolStripMenuItem AddPOIHereMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem LoadPOIsMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem DeleteAllPOIsMenuItem;
         private System.Windows.Forms.ContextMenuStrip MarkerContextMenu;
         private System.Windows.Forms.ToolStripMenuItem EditLinkMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ChangeIconMenuItem;

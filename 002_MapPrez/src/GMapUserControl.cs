@@ -83,14 +83,13 @@ namespace MapPrez
                 }
                 catch { }
             }
-            AddEditIconsMenuItem();
         }
         #endregion
 
         #region Places
         /// <summary>
-        /// Geocodes the address and adds the place and its marker. CategoryName empty means the
-        /// category selected in the list. Returns false, adding nothing, when one more place would
+        /// Geocodes the address and adds the place and its marker, in the category selected in
+        /// the list. Returns false, adding nothing, when one more place would
         /// cost more credits than are left or the address is not found.
         /// </summary>
         public bool AddPOI(string Address, string Title, string IconFileName, string CategoryName, int LinkType, string LinkText)
@@ -117,7 +116,7 @@ namespace MapPrez
             NewPOI.DisplayText = Title;
             NewPOI.LinkType = LinkType;
             NewPOI.LinkText = LinkText;
-            NewPOI.CategoryIndex = string.IsNullOrEmpty(CategoryName) ? CategoriesListBox.SelectedIndex - 1 : GetCategoryIndex(CategoryName);
+            NewPOI.CategoryIndex = CategoriesListBox.SelectedIndex - 1;
 
             // A place given no icon of its own takes its category's icon.
             string CategoryIcon;
@@ -132,28 +131,7 @@ namespace MapPrez
             NewPOI.AssociatedMarker.Tag = NewPOI;
             POIsOverlay.Markers.Add(NewPOI.AssociatedMarker);
             POIs.Add(NewPOI);
-            ShowAllPOIs();
             return true;
-        }
-
-        /// <summary>
-        /// When a place is outside the shown map, the map is centred on the places and zoomed out
-        /// until all of them are shown.
-        /// </summary>
-        private void ShowAllPOIs()
-        {
-            List<POI> Places = GetOwnPOIs();
-            if (Places.All(IsPOIShown))
-                return;
-            MainMap.Position = new PointLatLng((Places.Min(p => p.Lat) + Places.Max(p => p.Lat)) / 2, (Places.Min(p => p.Long) + Places.Max(p => p.Long)) / 2);
-            while (MainMap.Zoom > MainMap.MinZoom && !Places.All(IsPOIShown))
-                MainMap.Zoom = MainMap.Zoom - 1;
-        }
-
-        private bool IsPOIShown(POI POI)
-        {
-            GPoint Local = MainMap.FromLatLngToLocal(new PointLatLng(POI.Lat, POI.Long));
-            return Local.X >= 0 && Local.Y >= 0 && Local.X < MainMap.Width && Local.Y < MainMap.Height;
         }
 
         /// <summary>
@@ -190,16 +168,6 @@ namespace MapPrez
         {
             POIsOverlay.Markers.Remove(POI.AssociatedMarker);
             POIs.Remove(POI);
-        }
-
-        private int GetCategoryIndex(string CategoryName)
-        {
-            if (CategoryNames.IndexOf(CategoryName) == -1)
-            {
-                CategoryNames.Add(CategoryName);
-                SetCategorysToListBox(CategoryIcons);
-            }
-            return CategoryNames.IndexOf(CategoryName);
         }
 
         /// <summary>
@@ -316,7 +284,6 @@ namespace MapPrez
             foreach (ListViewItem Item in POIIconsListView.Items)
                 if (Item.ImageIndex >= 0 && Item.ImageIndex < POIIconsImageList.Images.Count)
                     AddIconMenuItem(Item.Text, POIIconsImageList.Images[Item.ImageIndex], Item.ToolTipText);
-            AddEditIconsMenuItem();
         }
 
         private void AddIconMenuItem(string Text, Image Icon, string IconFileName)
@@ -324,12 +291,6 @@ namespace MapPrez
             ToolStripMenuItem Item = new ToolStripMenuItem(Text, Icon, new EventHandler(IconMenuItem_Click));
             Item.Tag = IconFileName;
             ChangeIconMenuItem.DropDownItems.Add(Item);
-        }
-
-        private void AddEditIconsMenuItem()
-        {
-            ChangeIconMenuItem.DropDownItems.Add(new ToolStripSeparator());
-            ChangeIconMenuItem.DropDownItems.Add(new ToolStripMenuItem("Edit icons...", null, delegate { ShowSelectIconForm(); }));
         }
         #endregion
 
@@ -388,8 +349,8 @@ namespace MapPrez
         }
 
         /// <summary>
-        /// Writes the places as an Excel 2003 XML sheet to the chosen file, or to a temporary one
-        /// when none is chosen, and hands it to the desktop, which opens it in Excel.
+        /// Writes the places as an Excel 2003 XML sheet to the chosen file and hands it to the
+        /// desktop, which opens it in Excel.
         /// </summary>
         public void ExportToExcel()
         {
@@ -397,8 +358,9 @@ namespace MapPrez
             SaveFileDialog.Filter = "Excel files (*.xls)|*.xls|All files (*.*)|*.*";
             SaveFileDialog.DefaultExt = "xls";
             SaveFileDialog.FileName = "MapPrez Places.xls";
-            string FileName = SaveFileDialog.ShowDialog() == DialogResult.OK ? SaveFileDialog.FileName
-                : Path.Combine(Path.GetTempPath(), "MapPrez Places " + DateTime.Now.ToString("yyyyMMdd HHmmss") + ".xls");
+            if (SaveFileDialog.ShowDialog() != DialogResult.OK)
+                return;
+            string FileName = SaveFileDialog.FileName;
 
             XNamespace ss = "urn:schemas-microsoft-com:office:spreadsheet";
             XElement Table = new XElement(ss + "Table", ExcelRow(ss, "Address", "Title", "Category", "Icon", "Link", "Latitude", "Longitude"));
@@ -710,11 +672,6 @@ namespace MapPrez
             LoadPOIfromCSVForm.ShowDialog();
         }
 
-        private void CategoriesButton_Click(object sender, EventArgs e)
-        {
-            ShowDefineCategories();
-        }
-
         private void InsertMapButton_Click(object sender, EventArgs e)
         {
             InsertMap();
@@ -747,11 +704,6 @@ namespace MapPrez
         {
             ShowAddPOIForm(MouseClickedLatLng.Lat.ToString("0.######", CultureInfo.InvariantCulture) + ","
                 + MouseClickedLatLng.Lng.ToString("0.######", CultureInfo.InvariantCulture));
-        }
-
-        private void DeleteAllPOIsMenuItem_Click(object sender, EventArgs e)
-        {
-            ClearAllPOIs();
         }
 
         private void EditLinkMenuItem_Click(object sender, EventArgs e)

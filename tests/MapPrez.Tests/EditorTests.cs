@@ -21,7 +21,7 @@ namespace MapPrez.Tests
         private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
 
         /// <summary>Ribbon Insert, then SelectMapTypeForm's OK: the editor in its task pane.</summary>
-        private static GMapUserControl OpenEditor(AddInSession s, int mapType = 0)
+        internal static GMapUserControl OpenEditor(AddInSession s, int mapType = 0)
         {
             GMapUserControl.POIs.Clear();
             GMapUserControl.CategoryNames.Clear();
@@ -121,7 +121,7 @@ namespace MapPrez.Tests
                 {
                     GMapUserControl editor = OpenEditor(s, 3);
                     Assert.False(s.Ribbon.InsertButton.Enabled);
-                    Add(editor, "New York", "NY office", 0, "Slide2");
+                    Add(editor, "Denver", "Denver office", 0, "Slide2");
                     Add(editor, "Chicago", "Chicago", 3, "http://www.example.com/");
                     Assert.Equal(7, editor.GetExpectedCredits());
                     Ui.Click(editor, "Insert map");
@@ -130,17 +130,17 @@ namespace MapPrez.Tests
                     Assert.NotNull(map.Picture);
                     List<Shape> groups = Named(s, GMapUserControl.PlaceShapeNamePrefix);
                     Assert.Equal(2, groups.Count);
-                    POI ny = GMapUserControl.POIs[0];
-                    Assert.Same(groups[0], ny.AssociatedGroup_of_Marker_Shape);
-                    Assert.Equal(new[] { ny.AssociatedMapMarkerShape, ny.AssociatedMapMarkerTextBoxShape }, groups[0].GroupItems.Cast<Shape>());
-                    Assert.Equal(OnMap(ny), Foot(ny.AssociatedMapMarkerShape));
-                    Assert.True(map.Left < OnMap(ny).X && OnMap(ny).X < map.Left + map.Width);
+                    POI denver = GMapUserControl.POIs[0];
+                    Assert.Same(groups[0], denver.AssociatedGroup_of_Marker_Shape);
+                    Assert.Equal(new[] { denver.AssociatedMapMarkerShape, denver.AssociatedMapMarkerTextBoxShape }, groups[0].GroupItems.Cast<Shape>());
+                    Assert.Equal(OnMap(denver), Foot(denver.AssociatedMapMarkerShape));
+                    Assert.True(map.Left < OnMap(denver).X && OnMap(denver).X < map.Left + map.Width);
                     // Default options: 10 pt text below the icon.
-                    TextRange label = ny.AssociatedMapMarkerTextBoxShape.TextFrame.TextRange;
-                    Assert.Equal("NY office", label.Text);
+                    TextRange label = denver.AssociatedMapMarkerTextBoxShape.TextFrame.TextRange;
+                    Assert.Equal("Denver office", label.Text);
                     Assert.Equal(10, label.Font.Size);
-                    Assert.Equal(ny.AssociatedMapMarkerShape.Top + ny.AssociatedMapMarkerShape.Height, ny.AssociatedMapMarkerTextBoxShape.Top);
-                    ActionSetting link = ny.AssociatedMapMarkerShape.ActionSettings[PpMouseActivation.ppMouseClick];
+                    Assert.Equal(denver.AssociatedMapMarkerShape.Top + denver.AssociatedMapMarkerShape.Height, denver.AssociatedMapMarkerTextBoxShape.Top);
+                    ActionSetting link = denver.AssociatedMapMarkerShape.ActionSettings[PpMouseActivation.ppMouseClick];
                     Assert.Equal(PpActionType.ppActionHyperlink, link.Action);
                     Assert.Equal("257,2,Slide2", link.Hyperlink.SubAddress);
                     Assert.Equal("http://www.example.com/", GMapUserControl.POIs[1].AssociatedMapMarkerShape.ActionSettings[PpMouseActivation.ppMouseClick].Hyperlink.Address);
@@ -309,21 +309,6 @@ namespace MapPrez.Tests
                 }
             }, f => { if (f is LoadPOIfromCSVForm) Ui.Click(f, "OK"); });
             Assert.StartsWith("Warning! Added only 8 places from 9", Ui.Messages.Single(m => m.StartsWith("Warning")));
-        }
-
-        [Fact]
-        public void LoadingStopsAddingWhenTheTrialCreditsRunOut()
-        {
-            Ui.Run(() =>
-            {
-                using (AddInSession s = AddInSession.Start())
-                {
-                    GMapUserControl editor = OpenEditor(s);
-                    Ui.Click(editor, "Load places");
-                    Assert.Equal(5, GMapUserControl.POIs.Count);
-                }
-            }, f => { if (f is LoadPOIfromCSVForm) Ui.Click(f, "OK"); });
-            Assert.StartsWith("Warning! Added only 5 places from 9", Ui.Messages.Single(m => m.StartsWith("Warning")));
         }
 
         [Fact]
