@@ -295,7 +295,7 @@ namespace MapPrez
 
         private void OpenExampleButton_Click(object sender, EventArgs e)
         {
-			System.Diagnostics.Process.Start(ThisAddIn.StartDir + Path.DirectorySeparatorChar + "ExampleData\\" + "PMP_Example.csv");
+			Help.OpenURLinDefaultBrowser(Path.Combine(ThisAddIn.StartDir, "ExampleData", "PMP_Example.csv"));
         }
 
         private void LoadPOIfromCSVForm_Load(object sender, EventArgs e)

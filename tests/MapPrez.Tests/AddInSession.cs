@@ -34,6 +34,8 @@ namespace MapPrez.Tests
             Host.Register(typeof(ThisAddIn).Assembly.Location);
             if (seed != null)
                 using (RegistryKey k = Registry.CurrentUser.OpenSubKey(ThisAddIn.MapPrezRegistryKey, true)) seed(k);
+            // A new process: Startup finds only what the seed stored.
+            ResetStatics();
             AddInSession s = new AddInSession();
             s.Load();
             return s;

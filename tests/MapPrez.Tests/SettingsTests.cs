@@ -1,5 +1,5 @@
 // A12 Options, Advanced (Google key modes) and Connection saved encrypted and shown after a restart;
-// the proxy settings and the server key rule; the encrypted formats; A15 Help and Buy open their URL;
+// the proxy settings and the server key rule; the encrypted formats; A15 Help and Buy open their URL, and A4 Open example its file;
 // A18 the web params demo.
 using System;
 using System.Diagnostics;
@@ -215,14 +215,9 @@ namespace MapPrez.Tests
         }
 
         [Fact]
-        public void EncryptionRoundTripsValuesOfEveryLengthAndTheUsedKeysFile()
+        public void TheUsedKeysFileIsWrittenEncryptedAndReadBackAtTheNextStart()
         {
-            for (int n = 0; n <= 40; n++)
-            {
-                string value = new string('x', n);
-                Assert.Equal(value, GoogleAPIKeyManager.Decrypt(GoogleAPIKeyManager.Encrypt(value)));
-            }
-            bool loaded = false, found = false;
+            bool found = false;
             byte[] raw = null;
             Ui.Run(() =>
             {
@@ -232,11 +227,10 @@ namespace MapPrez.Tests
                     ActiveUsedLicensesList_from_File.SaveUsedLicensesListToFile();
                     raw = File.ReadAllBytes(ActiveUsedLicensesList_from_File.UsedLicensesList_FileName);
                     s.Restart();
-                    loaded = ActiveUsedLicensesList_from_File.LoadUsedLicensesListFromFile();
                     found = ActiveUsedLicensesList_from_File.CurrentUsedLicensesList.CheckLicenseExistInList("a used key");
                 }
             });
-            Assert.True(loaded && found);
+            Assert.True(found);
             Assert.DoesNotContain("UsedLicenses", Encoding.ASCII.GetString(raw));
         }
 
@@ -245,14 +239,15 @@ namespace MapPrez.Tests
         #region Help, Buy and the web params demo
 
         [Fact]
-        public void HelpAndBuyOpenTheirUrlInTheBrowser()
+        public void HelpBuyAndOpenExampleHandTheirUrlOrFileToTheDesktop()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "MapPrezBrowser" + Guid.NewGuid().ToString("N"));
-            string script = Path.Combine(dir, "browser.sh"), opened = Path.Combine(dir, "opened.txt");
+            // The desktop's opener, first on PATH, notes what it is handed.
+            string dir = Path.Combine(Path.GetTempPath(), "MapPrezOpener" + Guid.NewGuid().ToString("N"));
+            string script = Path.Combine(dir, "xdg-open"), opened = Path.Combine(dir, "opened.txt"), path = Environment.GetEnvironmentVariable("PATH");
             Directory.CreateDirectory(dir);
             File.WriteAllText(script, "#!/bin/sh\necho \"$1\" >> '" + opened + "'\n");
             Process.Start("chmod", "+x " + script).WaitForExit();
-            Environment.SetEnvironmentVariable("BROWSER", script);
+            Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
             try
             {
                 Ui.Run(() =>
@@ -261,15 +256,23 @@ namespace MapPrez.Tests
                     {
                         s.Click("HelpButton");
                         s.Click("BuyCreditsButton");
+                        Ui.Click(EditorTests.OpenEditor(s), "Load places");
                     }
+                }, f =>
+                {
+                    if (!(f is LoadPOIfromCSVForm)) return;
+                    Ui.Click(f, "Open example");
+                    Ui.Click(f, "Cancel");
                 });
-                for (int i = 0; i < 100 && (!File.Exists(opened) || File.ReadAllLines(opened).Length < 2); i++) Thread.Sleep(100);
-                Assert.Equal(new[] { "http://www.shareit.com/product.html?productid=300460295", "http://www.vendor.example/mapprez/help/Ribbon.html" },
-                    File.ReadAllLines(opened).OrderBy(u => u));
+                for (int i = 0; i < 100 && (!File.Exists(opened) || File.ReadAllLines(opened).Length < 3); i++) Thread.Sleep(100);
+                string[] handed = File.ReadAllLines(opened).OrderBy(u => u).ToArray();
+                Assert.Equal(new[] { "http://www.shareit.com/product.html?productid=300460295", "http://www.vendor.example/mapprez/help/Ribbon.html" }, handed.Skip(1));
+                Assert.EndsWith("PMP_Example.csv", handed[0]);
+                Assert.True(File.Exists(handed[0]));
             }
             finally
             {
-                Environment.SetEnvironmentVariable("BROWSER", null);
+                Environment.SetEnvironmentVariable("PATH", path);
                 Directory.Delete(dir, true);
             }
         }

@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -120,9 +121,19 @@ namespace MapPrez.Tests
         }
 
         [Fact]
-        public void TheRibbonTimersWindowScanRunsOnLinux()
+        public void TheRibbonTimersTickWithNoDroppedKeyFileOpensNothing()
         {
-            Ui.Run(() => { using (AddInSession s = AddInSession.Start()) NativeMethods_EnumWindows.DoEnumWindows(); });
+            Ui.Run(() =>
+            {
+                using (AddInSession s = AddInSession.Start())
+                {
+                    Timer timer = (Timer)typeof(Ribbon_ToolBar).GetField("CloseWindowTimer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(s.Ribbon);
+                    Assert.True(timer.Enabled);
+                    typeof(Timer).GetMethod("OnTick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(timer, new object[] { EventArgs.Empty });
+                    Assert.Null(LicenseManagment.LastOpenedLicenseManagmentForm);
+                }
+            });
+            Assert.Empty(Ui.Messages);
         }
     }
 }
