@@ -13,12 +13,13 @@ using GMap.NET.MapProviders;
 namespace GMap.NET.WindowsForms
 {
     public delegate void MarkerClick(GMapMarker item, MouseEventArgs e);
-    public delegate void PositionChanged(PointLatLng point);
 
     public class GMapControl : UserControl
     {
         const int TileSize = 256;
         const double MaxLatitude = 85.05112878;
+        const int MinZoom = 1, MaxZoom = 17;
+        const MouseButtons DragButton = MouseButtons.Left;
         // A failed tile is kept as null (drawn grey) until ReloadMap.
         readonly Dictionary<string, Bitmap> Tiles = new Dictionary<string, Bitmap>();
         GMapProvider _MapProvider;
@@ -30,14 +31,9 @@ namespace GMap.NET.WindowsForms
         GMapMarker HoveredMarker;
 
         public event MarkerClick OnMarkerClick;
-        public event EventHandler OnMapZoomChanged;
-        public event PositionChanged OnPositionChanged;
 
         public GMapControl()
         {
-            MinZoom = 1;
-            MaxZoom = 17;
-            DragButton = MouseButtons.Left;
             DoubleBuffered = true;
             SetStyle(ControlStyles.ResizeRedraw, true);
             Overlays = new ObservableCollection<GMapOverlay>();
@@ -50,9 +46,6 @@ namespace GMap.NET.WindowsForms
         }
 
         public GMapProvider MapProvider { get { return _MapProvider; } set { _MapProvider = value; ReloadMap(); } }
-        public int MinZoom { get; set; }
-        public int MaxZoom { get; set; }
-        public MouseButtons DragButton { get; set; }
         public ObservableCollection<GMapOverlay> Overlays { get; private set; }
 
         public PointLatLng Position
@@ -60,10 +53,8 @@ namespace GMap.NET.WindowsForms
             get { return _Position; }
             set
             {
-                bool changed = value.Lat != _Position.Lat || value.Lng != _Position.Lng;
                 _Position = value;
                 Invalidate();
-                if (changed && OnPositionChanged != null) OnPositionChanged(value);
             }
         }
 
@@ -76,7 +67,6 @@ namespace GMap.NET.WindowsForms
                 if (zoom == _Zoom) return;
                 _Zoom = zoom;
                 Invalidate();
-                if (OnMapZoomChanged != null) OnMapZoomChanged(this, EventArgs.Empty);
             }
         }
 
@@ -136,8 +126,7 @@ namespace GMap.NET.WindowsForms
                     if (marker.IsVisible) marker.OnRender(g);
             foreach (GMapOverlay overlay in Overlays)
                 foreach (GMapMarker marker in overlay.Markers)
-                    if (marker.IsVisible && marker.ToolTip != null && !string.IsNullOrEmpty(marker.ToolTipText)
-                        && (marker.ToolTipMode == MarkerTooltipMode.Always || (marker.ToolTipMode == MarkerTooltipMode.OnMouseOver && marker == HoveredMarker)))
+                    if (marker.IsVisible && marker == HoveredMarker && !string.IsNullOrEmpty(marker.ToolTipText))
                         marker.ToolTip.OnRender(g, marker.ToolTipText);
         }
 

@@ -28,9 +28,9 @@ namespace GoogleServer
         private readonly List<Place> Places = new List<Place>();
         private readonly TcpListener Listener;
 
-        public TileAndGeocodeServer(int port, string placesFile = null)
+        public TileAndGeocodeServer(int port)
         {
-            placesFile = placesFile ?? Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath), "places.csv");
+            string placesFile = Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath), "places.csv");
             foreach (string Line in File.ReadAllLines(placesFile))
             {
                 string[] F = Line.Split(';');

@@ -10,18 +10,18 @@ using System.Linq;
 
 namespace Microsoft.Office.Core
 {
-    public enum MsoTriState { msoTrue = -1, msoFalse = 0, msoCTrue = 1, msoTriStateMixed = -2, msoTriStateToggle = -3 }
+    public enum MsoTriState { msoTrue = -1, msoFalse = 0 }
     public enum MsoTextOrientation { msoTextOrientationHorizontal = 1 }
-    public enum MsoShapeType { msoAutoShape = 1, msoGroup = 6, msoPicture = 13, msoPlaceholder = 14, msoTextBox = 17 }
+    public enum MsoShapeType { msoGroup = 6, msoPicture = 13, msoTextBox = 17 }
 }
 
 namespace Microsoft.Office.Interop.PowerPoint
 {
     using Microsoft.Office.Core;
 
-    public enum PpMouseActivation { ppMouseClick = 1, ppMouseOver = 2 }
-    public enum PpActionType { ppActionNone = 0, ppActionNextSlide = 1, ppActionPreviousSlide = 2, ppActionFirstSlide = 3, ppActionLastSlide = 4, ppActionEndShow = 6, ppActionHyperlink = 7, ppActionNamedSlideShow = 10 }
-    public enum PpSlideLayout { ppLayoutTitle = 1, ppLayoutTitleOnly = 11, ppLayoutBlank = 12 }
+    public enum PpMouseActivation { ppMouseClick = 1 }
+    public enum PpActionType { ppActionNone = 0, ppActionNextSlide = 1, ppActionPreviousSlide = 2, ppActionFirstSlide = 3, ppActionLastSlide = 4, ppActionHyperlink = 7, ppActionNamedSlideShow = 10 }
+    public enum PpSlideLayout { ppLayoutTitleOnly = 11 }
     public enum PpAutoSize { ppAutoSizeNone = 0, ppAutoSizeShapeToFitText = 1 }
 
     public partial class Application
@@ -49,18 +49,15 @@ namespace Microsoft.Office.Interop.PowerPoint
 
     public partial class Presentation
     {
-        public Slides Slides;
+        public Slides Slides = new Slides();
         public SlideShowSettings SlideShowSettings = new SlideShowSettings();
         public PageSetup PageSetup = new PageSetup();
-        public Presentation() { Slides = new Slides(this); }
     }
 
     public partial class Slides : IEnumerable
     {
         internal readonly List<Slide> items = new List<Slide>();
-        private readonly Presentation presentation;
         private int nextId = 256;
-        public Slides(Presentation presentation) { this.presentation = presentation; }
         public int Count { get { return items.Count; } }
         /// <summary>1-based, as in PowerPoint.</summary>
         public Slide this[int Index] { get { return items[Index - 1]; } }
@@ -80,8 +77,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         public string Name = string.Empty;
         public int SlideIndex;
         public int SlideID;
-        public Shapes Shapes;
-        public Slide() { Shapes = new Shapes(this); }
+        public Shapes Shapes = new Shapes();
     }
 
     public partial class SlideShowSettings
@@ -92,10 +88,9 @@ namespace Microsoft.Office.Interop.PowerPoint
     public partial class NamedSlideShows : IEnumerable
     {
         private readonly List<NamedSlideShow> items = new List<NamedSlideShow>();
-        public int Count { get { return items.Count; } }
         public NamedSlideShow Add(string Name, object safeArrayOfSlideIDs)
         {
-            NamedSlideShow s = new NamedSlideShow { Name = Name, SlideIDs = safeArrayOfSlideIDs };
+            NamedSlideShow s = new NamedSlideShow { Name = Name };
             items.Add(s);
             return s;
         }
@@ -105,22 +100,14 @@ namespace Microsoft.Office.Interop.PowerPoint
     public partial class NamedSlideShow
     {
         public string Name = string.Empty;
-        public object SlideIDs;
     }
 
     public partial class Shapes : IEnumerable
     {
         internal readonly List<Shape> items = new List<Shape>();
-        internal readonly Slide slide;
         private int nextId = 2;
-        public Shapes(Slide slide) { this.slide = slide; }
-        public int Count { get { return items.Count; } }
         /// <summary>A 1-based position or a shape name.</summary>
-        public Shape this[object Index] { get { return Find(items, Index); } }
-        internal static Shape Find(List<Shape> items, object Index)
-        {
-            return Index is string ? items.First(s => s.Name == (string)Index) : items[Convert.ToInt32(Index) - 1];
-        }
+        public Shape this[object Index] { get { return Index is string ? items.First(s => s.Name == (string)Index) : items[Convert.ToInt32(Index) - 1]; } }
         internal Shape New(MsoShapeType type, string baseName, float left, float top, float width, float height)
         {
             int id = nextId++;
@@ -151,12 +138,11 @@ namespace Microsoft.Office.Interop.PowerPoint
         public IEnumerator GetEnumerator() { return items.ToList().GetEnumerator(); }
     }
 
-    public partial class ShapeRange : IEnumerable
+    public partial class ShapeRange
     {
         private readonly Shapes owner;
         internal readonly List<Shape> items;
         internal ShapeRange(Shapes owner, List<Shape> items) { this.owner = owner; this.items = items; }
-        public int Count { get { return items.Count; } }
         /// <summary>Puts the shapes into one group shape, which takes their bounding box.</summary>
         public Shape Group()
         {
@@ -171,14 +157,12 @@ namespace Microsoft.Office.Interop.PowerPoint
             }
             return g;
         }
-        public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
     }
 
     public partial class GroupShapes : IEnumerable
     {
         internal readonly List<Shape> items = new List<Shape>();
         public int Count { get { return items.Count; } }
-        public Shape this[object Index] { get { return Shapes.Find(items, Index); } }
         public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
     }
 

@@ -81,7 +81,6 @@ namespace Microsoft.Office.Tools
     public class CustomTaskPaneCollection : IEnumerable<CustomTaskPane>
     {
         private readonly List<CustomTaskPane> items = new List<CustomTaskPane>();
-        public int Count { get { return items.Count; } }
         public CustomTaskPane Add(UserControl control, string title)
         {
             CustomTaskPane p = new CustomTaskPane(control, title);
@@ -106,11 +105,7 @@ namespace Microsoft.Office.Tools.Ribbon
     public delegate void RibbonUIEventHandler(object sender, RibbonUIEventArgs e);
     public delegate void RibbonControlEventHandler(object sender, RibbonControlEventArgs e);
     public class RibbonUIEventArgs : EventArgs { }
-    public class RibbonControlEventArgs : EventArgs
-    {
-        public RibbonControl Control { get; private set; }
-        internal RibbonControlEventArgs(RibbonControl control) { Control = control; }
-    }
+    public class RibbonControlEventArgs : EventArgs { }
 
     public interface IRibbonExtension { }
 
@@ -157,7 +152,7 @@ namespace Microsoft.Office.Tools.Ribbon
     {
         public event RibbonControlEventHandler Click;
         /// <summary>What the host does when the user clicks the control.</summary>
-        internal virtual void PerformClick() { if (Click != null) Click(this, new RibbonControlEventArgs(this)); }
+        internal virtual void PerformClick() { if (Click != null) Click(this, new RibbonControlEventArgs()); }
     }
 
     public class RibbonCheckBox : RibbonButton
