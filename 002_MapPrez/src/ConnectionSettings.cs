@@ -1,8 +1,10 @@
-// Proxy settings used for every web request of the add-in, stored encrypted in the registry.
 using System.Net;
 
 namespace MapPrez
 {
+    /// <summary>
+    /// Proxy settings used for every web request of the add-in, stored encrypted in the registry.
+    /// </summary>
     public class ConnectionSettings
     {
         public bool EnableProxyAuthentication;

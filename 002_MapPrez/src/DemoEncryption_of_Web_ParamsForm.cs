@@ -1,10 +1,12 @@
-// Shows the web params (the options file the add-in downloads) built from the current values,
-// encrypted as the server sends them and decrypted back as the add-in reads them. Read-only.
 using System;
 using System.Windows.Forms;
 
 namespace MapPrez
 {
+    /// <summary>
+    /// Shows the web params (the options file the add-in downloads) built from the current values,
+    /// encrypted as the server sends them and decrypted back as the add-in reads them. Read-only.
+    /// </summary>
     public class DemoEncryption_of_Web_ParamsForm : Form
     {
         private Label XMLLabel;

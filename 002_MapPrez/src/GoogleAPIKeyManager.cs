@@ -1,6 +1,8 @@
-// The Google Maps key in use, and the encryption of the stored settings and the used-keys file.
 namespace MapPrez
 {
+    /// <summary>
+    /// The Google Maps key in use, and the encryption of the stored settings and the used-keys file.
+    /// </summary>
     public class GoogleAPIKeyManager
     {
         /// <summary>

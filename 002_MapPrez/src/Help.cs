@@ -1,9 +1,11 @@
-// The product's web addresses (help pages, the options file) and opening a URL in the desktop's browser.
 using System;
 using System.Diagnostics;
 
 namespace MapPrez
 {
+    /// <summary>
+    /// The product's web addresses (help pages, the options file) and opening a URL in the desktop's browser.
+    /// </summary>
     public class Help
     {
         private const string MapPrez_URL = "http://www.vendor.example/mapprez";

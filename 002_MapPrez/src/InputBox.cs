@@ -1,8 +1,10 @@
-// Small modal dialog asking for one line of text.
 using System.Windows.Forms;
 
 namespace MapPrez
 {
+    /// <summary>
+    /// Small modal dialog asking for one line of text.
+    /// </summary>
     public class InputBox : Form
     {
         private Label PromptLabel;

@@ -1,8 +1,10 @@
-// Shown while places from a CSV file are added; the caller moves the bar and sets the count text.
 using System.Windows.Forms;
 
 namespace MapPrez
 {
+    /// <summary>
+    /// Shown while places from a CSV file are added; the caller moves the bar and sets the count text.
+    /// </summary>
     public class LoadPOIsProgressForm : Form
     {
         public ProgressBar LoadPOIsProgressBar;
