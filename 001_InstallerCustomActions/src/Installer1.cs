@@ -56,9 +56,10 @@ namespace InstallerCustomActions
 			string regPwr1or2 = "Software\\Microsoft\\Office\\PowerPoint\\Addins\\MapPrez";
 			bool containsLoadBehavSubkey = false;
 
-			if (Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regPwr1or2, true) != null)
+			using (Microsoft.Win32.RegistryKey machineKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regPwr1or2, true))
+			if (machineKey != null)
 			{
-				foreach (string str in Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regPwr1or2, true).GetValueNames())
+				foreach (string str in machineKey.GetValueNames())
 				{
 					if (str == "LoadBehavior")
 					{
@@ -81,11 +82,11 @@ namespace InstallerCustomActions
 
 			// The version trees are only considered when the machine-wide key had no LoadBehavior
 			// value and a per-user MapPrez key exists.
-			if (!containsLoadBehavSubkey && Microsoft.Win32.Registry.CurrentUser.OpenSubKey(regPwr1or2, true) != null)
+			if (!containsLoadBehavSubkey && KeyExists(Microsoft.Win32.Registry.CurrentUser, regPwr1or2))
 			{
 				//Delete registry subtrees of LocalMachine keys
 				//version 12.0 key
-				if (Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regUser2007, true) != null)
+				if (KeyExists(Microsoft.Win32.Registry.LocalMachine, regUser2007))
 				{
 					
 					// Presence is tested on the deeper Create path, but the whole MapPrez2007 tree
@@ -94,7 +95,7 @@ namespace InstallerCustomActions
 				}
 
 				//version 14.0 key,
-				if (Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regUser2010, true) != null)
+				if (KeyExists(Microsoft.Win32.Registry.LocalMachine, regUser2010))
 				{
 					Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(regKey2010);
 				}
@@ -129,14 +130,14 @@ namespace InstallerCustomActions
 			string recentProgram2010 = "Software\\Microsoft\\Office\\14.0\\User Settings\\MapPrez2010";
 			bool recentProgramExists = false;
 
-			if (Microsoft.Win32.Registry.CurrentUser.OpenSubKey(recentProgram2007, true) != null)
+			if (KeyExists(Microsoft.Win32.Registry.CurrentUser, recentProgram2007))
 			{
 				// Either version found is enough to set the flag. Both trees are deleted
 				// independently.
 				Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(recentProgram2007);
 				recentProgramExists = true;
 			}
-			if (Microsoft.Win32.Registry.CurrentUser.OpenSubKey(recentProgram2010, true) != null)
+			if (KeyExists(Microsoft.Win32.Registry.CurrentUser, recentProgram2010))
 			{
 				Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(recentProgram2010);
 				recentProgramExists = true;
@@ -148,16 +149,28 @@ namespace InstallerCustomActions
 			string generated = "Software\\Microsoft\\Office\\PowerPoint\\Addins\\MapPrez";
 			// The five values are removed only when a MapPrez2007 or MapPrez2010 user settings
 			// tree was found above, so the flag must be set before this check.
-			if (recentProgramExists && Microsoft.Win32.Registry.CurrentUser.OpenSubKey(generated, true) != null)
+			if (recentProgramExists && KeyExists(Microsoft.Win32.Registry.CurrentUser, generated))
 			 {
 					// With throwOnMissingValue set to true, any one of these five values being
 					// absent throws ArgumentException, and the values after it are left in place.
-					Microsoft.Win32.Registry.CurrentUser.OpenSubKey(generated, true).DeleteValue("CommanLineSafe", true);
-					Microsoft.Win32.Registry.CurrentUser.OpenSubKey(generated, true).DeleteValue("Description", true);
-					Microsoft.Win32.Registry.CurrentUser.OpenSubKey(generated, true).DeleteValue("FriendlyName", true);
-					Microsoft.Win32.Registry.CurrentUser.OpenSubKey(generated, true).DeleteValue("LoadBehavior", true);
-					Microsoft.Win32.Registry.CurrentUser.OpenSubKey(generated, true).DeleteValue("Manifest", true);
+					using (Microsoft.Win32.RegistryKey generatedKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(generated, true))
+					{
+						generatedKey.DeleteValue("CommandLineSafe", true);
+						generatedKey.DeleteValue("Description", true);
+						generatedKey.DeleteValue("FriendlyName", true);
+						generatedKey.DeleteValue("LoadBehavior", true);
+						generatedKey.DeleteValue("Manifest", true);
+					}
 			 }
+		}
+
+		/// <summary>
+		/// Opens the key for writing, as the checks always did, and closes it again at once.
+		/// </summary>
+		private static bool KeyExists(Microsoft.Win32.RegistryKey root, string name)
+		{
+			using (Microsoft.Win32.RegistryKey key = root.OpenSubKey(name, true))
+				return key != null;
 		}
 
 	}

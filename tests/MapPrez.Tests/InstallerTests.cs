@@ -15,7 +15,7 @@ namespace MapPrez.Tests
 		const string Create = @"\Create\Software\Microsoft\Office\PowerPoint\AddIns\MapPrez";
 		static readonly RegistryKey LM = Registry.LocalMachine, CU = Registry.CurrentUser;
 		static readonly Dictionary<string, object> Setup = new Dictionary<string, object> {
-			{ "CommanLineSafe", 1 }, { "Description", "MapPrez" }, { "FriendlyName", "MapPrez" }, { "LoadBehavior", 3 },
+			{ "CommandLineSafe", 1 }, { "Description", "MapPrez" }, { "FriendlyName", "MapPrez" }, { "LoadBehavior", 3 },
 			{ "Manifest", "file:///C:/Program Files/MapPrez/MapPrez.vsto|vstolocal" } };
 		static readonly string[] Five = new List<string>(Setup.Keys).ToArray();
 		readonly List<Tuple<RegistryKey, string>> made = new List<Tuple<RegistryKey, string>>();
