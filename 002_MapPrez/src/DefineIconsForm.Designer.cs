@@ -110,7 +110,9 @@ namespace MapPrez
                 if (File.Exists(NewPOIIconFileName))
                 {
                     this.POIs[CurPOINIndex].IconFileName = NewPOIIconFileName;
-                    (this.CenterPanel.Controls["POIIconPictureBoxName" + CurPOINIndex.ToString()] as PictureBox).Image = System.Drawing.Image.FromFile(this.POIs[CurPOINIndex].IconFileName);
+                    PictureBox POIIconPictureBox = this.CenterPanel.Controls["POIIconPictureBoxName" + CurPOINIndex.ToString()] as PictureBox;
+                    if (POIIconPictureBox.Image != null) POIIconPictureBox.Image.Dispose();
+                    POIIconPictureBox.Image = System.Drawing.Image.FromFile(this.POIs[CurPOINIndex].IconFileName);
                 }
             }
         }

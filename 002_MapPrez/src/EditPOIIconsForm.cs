@@ -244,16 +244,18 @@ public class EditPOIIconsForm : Form
             
         foreach (string ManuallyLoadedPOIIconsFileName in ManuallyLoadedPOIIconsFileNames)
             {
-            POIIconsFileNames.Add(ManuallyLoadedPOIIconsFileName);
+            if (POIIconsFileNames.IndexOf(ManuallyLoadedPOIIconsFileName) == -1) POIIconsFileNames.Add(ManuallyLoadedPOIIconsFileName);
             }
 
-        foreach (string S in POIIconsFileNames)
+        // A file that is no image leaves the list, so names and images keep the same indices. Each
+        // image is copied, so its file is not kept open.
+        foreach (string S in POIIconsFileNames.ToArray())
             {
             try
                 {
-                POIIconsImageList.Images.Add(Image.FromFile(S));
+                using (Image FileImage = Image.FromFile(S)) POIIconsImageList.Images.Add(new Bitmap(FileImage));
                 }
-            catch { }
+            catch { POIIconsFileNames.Remove(S); }
             }
 
         POIIconsListView.View = View.LargeIcon;
@@ -335,6 +337,11 @@ public class EditPOIIconsForm : Form
             return ;
             }
         
+        // Image.FromFile throws for a file that is not an image, which reaches the catch below
+        // before any list holds the file.
+        Image NewIcon;
+        using (Image FileImage = Image.FromFile(FileName)) NewIcon = new Bitmap(FileImage);
+
         // Adding a file that was deleted earlier makes it visible again.
         if ( RemovedPOIIconsFileNames.IndexOf(FileName) !=-1 ) 
             RemovedPOIIconsFileNames.Remove(FileName);
@@ -345,8 +352,7 @@ public class EditPOIIconsForm : Form
         POIIconsFileNames.Add (FileName); 
         int l_ImageIndex = POIIconsFileNames.Count-1;
           
-        // Image.FromFile throws for a file that is not an image, which reaches the catch below.
-        POIIconsImageList.Images.Add (Image.FromFile(POIIconsFileNames[l_ImageIndex]));
+        POIIconsImageList.Images.Add (NewIcon);
         AddNewPOIIconsListViewItem(l_ImageIndex, true);
 
         }

@@ -31,12 +31,15 @@ namespace MapPrez
 
             // The address is appended without URL encoding.
             string RequestUrl = GeoCodingURLPrefix + Address_to_GeoCode + "&output=csv&key=" + GoogleAPIKeyManager.ActiveGoogleAPIKey.GoogleAPI_Key;
-            System.Net.WebClient DownloadClient = new System.Net.WebClient();
-            if (ActiveConnectionSettings.NeedSetProxy()) // If proxy is active, we have to use it to download the data
-                DownloadClient.Proxy = ActiveConnectionSettings.GetWebProxy();
+            string DownloadedResult;
+            using (System.Net.WebClient DownloadClient = new System.Net.WebClient())
+            {
+                if (ActiveConnectionSettings.NeedSetProxy()) // If proxy is active, we have to use it to download the data
+                    DownloadClient.Proxy = ActiveConnectionSettings.GetWebProxy();
 
-            // Download the result
-            string DownloadedResult = DownloadClient.DownloadString(RequestUrl).ToString();
+                // Download the result
+                DownloadedResult = DownloadClient.DownloadString(RequestUrl).ToString();
+            }
             // Parse the result.
             string[] ResultTokens = DownloadedResult.Split(new char[] { ',' });
 
@@ -50,8 +53,8 @@ namespace MapPrez
                 // In some cultures (Fench, Germanies) they use ',' as decimal separator, which screws up the conversoion
                 GeoCodingResult.Lat = double.Parse(ResultTokens[2], ActiveCultureInfo);
                 GeoCodingResult.Long = double.Parse(ResultTokens[3], ActiveCultureInfo);
-                // if lat=0 or long=0
-                if ((GeoCodingResult.Lat == 0) || (GeoCodingResult.Long == 0))
+                // if lat=0 and long=0
+                if ((GeoCodingResult.Lat == 0) && (GeoCodingResult.Long == 0))
                     GeoCodingResult.Lat = 1; // if we used 0 the map display, centers us at Sahara Desert
             }
             return GeoCodingResult;

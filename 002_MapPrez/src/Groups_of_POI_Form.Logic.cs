@@ -110,6 +110,7 @@ namespace MapPrez
                 if (GroupIcons.ContainsKey(this.GroupsListBox.SelectedItem as string))
                 GroupIcons[this.GroupsListBox.SelectedItem as string] = NewPOIIconFileName;
                 else GroupIcons.Add(this.GroupsListBox.SelectedItem as string, NewPOIIconFileName);
+                if (this.POIIconPictureBox.Image != null) this.POIIconPictureBox.Image.Dispose();
                 this.POIIconPictureBox.Image = System.Drawing.Image.FromFile(NewPOIIconFileName);
             }
         }
@@ -122,6 +123,7 @@ namespace MapPrez
         {
             if (this.GroupsListBox.SelectedIndex != -1)
             {
+                if (this.POIIconPictureBox.Image != null) this.POIIconPictureBox.Image.Dispose();
                 if (GroupIcons.ContainsKey(this.GroupsListBox.SelectedItem as string))
                 {
                     this.POIIconPictureBox.Image = System.Drawing.Image.FromFile(GroupIcons[this.GroupsListBox.SelectedItem as string]);

@@ -239,9 +239,10 @@ namespace MapPrez
 						{
 							// "custom show" is 11 characters long, so the rest is read as a
 							// 1-based position among the named shows. For example, "custom show 2"
-							// picks the second one. Text that is not a number throws here. A
-							// position with no matching show leaves type -1.
-							int SlidePosInNameSlideShows = Convert.ToInt32(DataFromCSV.UserLink1.Substring(11));
+							// picks the second one. Text that is not a number, like a position
+							// with no matching show, leaves type -1.
+							int SlidePosInNameSlideShows;
+							int.TryParse(DataFromCSV.UserLink1.Substring(11), out SlidePosInNameSlideShows);
 							int EnumeratedPosition = 0;
 							foreach (object SlideShowObject in Globals.ThisAddIn.Application.ActivePresentation.SlideShowSettings.NamedSlideShows)
 							{

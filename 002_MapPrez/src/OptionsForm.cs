@@ -170,8 +170,8 @@ namespace MapPrez
 
         private void AdvencedButton_Click(object sender, EventArgs e)
         {
-            ConfigureGoogleMapsKeyForm form = new ConfigureGoogleMapsKeyForm();
-            form.ShowDialog();
+            using (ConfigureGoogleMapsKeyForm form = new ConfigureGoogleMapsKeyForm())
+                form.ShowDialog();
         }
         
         private void HelpButton_Click(object sender, EventArgs e)
@@ -181,8 +181,8 @@ namespace MapPrez
 
         private void ConnectionButton_Click(object sender, EventArgs e)
         {
-            ConnectionSettingsForm form = new ConnectionSettingsForm();
-            form.ShowDialog();
+            using (ConnectionSettingsForm form = new ConnectionSettingsForm())
+                form.ShowDialog();
         }
 
         /// <summary>

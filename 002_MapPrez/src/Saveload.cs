@@ -19,11 +19,11 @@ namespace MapPrez
              * HKEY_LOCAL_MACHINE and its Manifest value contains MapPrez.vsto.
              */
             bool Is2007Version = false;
-            // The key is opened for writing, so this check needs write access to the machine hive,
-            // not just read.
-            if (Microsoft.Win32.Registry.LocalMachine.OpenSubKey(ThisAddIn.MapPrezRegistryKey, true) != null)
+            // The key is only read, so a user without write access to the machine hive passes too.
+            using (Microsoft.Win32.RegistryKey MachineKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(ThisAddIn.MapPrezRegistryKey))
+            if (MachineKey != null)
             {
-                object Is2007Check = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(ThisAddIn.MapPrezRegistryKey, true).GetValue("Manifest");
+                object Is2007Check = MachineKey.GetValue("Manifest");
                 if (Is2007Check != null && Is2007Check is string)
                 {
                     // A plain substring test, case-sensitive, anywhere in the Manifest value.
@@ -50,13 +50,15 @@ namespace MapPrez
         {
             // The 2007 key is only disabled when the current registration also exists under the
             // user hive.
-            if (Microsoft.Win32.Registry.CurrentUser.OpenSubKey(ThisAddIn.MapPrezRegistryKey, true) != null)
+            using (Microsoft.Win32.RegistryKey CurrentKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(ThisAddIn.MapPrezRegistryKey, true))
+            using (Microsoft.Win32.RegistryKey Key2007 = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(ThisAddIn.MapPrezRegistryKey2007, true))
+            if (CurrentKey != null)
             {
-                if (Microsoft.Win32.Registry.CurrentUser.OpenSubKey(ThisAddIn.MapPrezRegistryKey2007, true) != null)
+                if (Key2007 != null)
                 {
                     // LoadBehavior 0 stops the older registration from loading, so the add-in is
                     // not loaded twice.
-                    Microsoft.Win32.Registry.CurrentUser.OpenSubKey(ThisAddIn.MapPrezRegistryKey2007, true).SetValue("LoadBehavior", 0, Microsoft.Win32.RegistryValueKind.DWord);
+                    Key2007.SetValue("LoadBehavior", 0, Microsoft.Win32.RegistryValueKind.DWord);
                 }
             }
         }
@@ -93,6 +95,7 @@ namespace MapPrez
             if (Key != null)
             {
                 Key.SetValue(RegValueName, SValue, Microsoft.Win32.RegistryValueKind.String);
+                Key.Close();
                 bResult = true;
             }
 
@@ -105,6 +108,7 @@ namespace MapPrez
             // Unlike the save methods, a missing key throws here because Key is not checked for
             // null.
             object objectValue = Key.GetValue(RegValueName);
+            Key.Close();
             if (objectValue == null) return string.Empty;
             // A value stored with another registry type reads back as empty, the same as an absent
             // value.
@@ -122,6 +126,7 @@ namespace MapPrez
             {
                 byte[] EncryptedValue = MapPrez.GoogleAPIKeyManager.Encrypt(SValue);
                 Key.SetValue(RegValueName, EncryptedValue, Microsoft.Win32.RegistryValueKind.Binary);
+                Key.Close();
                 bResult = true;
             }
 
@@ -132,6 +137,7 @@ namespace MapPrez
         {
             Microsoft.Win32.RegistryKey Key = MapPrezRegistryKey.OpenSubKey(ThisAddIn.MapPrezRegistryKey, true);
             object ObjectValue = Key.GetValue(RegValueName);
+            Key.Close();
 
             string DecryptedValue = string.Empty;
 

@@ -396,6 +396,11 @@ namespace MapPrez.Tests
         {
             string file = Path.Combine(Path.GetTempPath(), "Castle.png");
             using (Bitmap b = new Bitmap(16, 16)) b.Save(file);
+            // No images: one the user adds before Castle, one among the icons that come with the add-in.
+            string notAnImage = Path.Combine(Path.GetTempPath(), "NotAnImage.png"), broken = Path.Combine(ThisAddIn.StartDir, "POI_Icons", "Broken.png");
+            File.WriteAllText(notAnImage, "This is no image.");
+            File.WriteAllText(broken, "This is no image.");
+            Form dialog = null;
             List<string> menu = null;
             try
             {
@@ -410,7 +415,11 @@ namespace MapPrez.Tests
                     }
                 }, f =>
                 {
-                    if (AnswerFileDialog(f, file) || !(f is EditPOIIconsForm)) return;
+                    if (AnswerFileDialog(f, notAnImage)) dialog = f;
+                    if (!(f is EditPOIIconsForm)) return;
+                    Ui.Click(f, "Add");
+                    // Mono shows the same file dialog again, and Ui.Run hands each form on only once.
+                    f.BeginInvoke(new Action(() => AnswerFileDialog(dialog, file)));
                     Ui.Click(f, "Add");
                     ListView icons = Ui.Find<ListView>(f, "POIIconsListView");
                     icons.SelectedItems.Clear();
@@ -424,7 +433,11 @@ namespace MapPrez.Tests
                 EditPOIIconsForm.RemovedPOIIconsFileNames.Clear();
                 EditPOIIconsForm.ManuallyLoadedPOIIconsFileNames.Clear();
                 File.Delete(file);
+                File.Delete(notAnImage);
+                File.Delete(broken);
             }
+            Assert.Contains("This is not an image file", Ui.Messages);
+            Assert.DoesNotContain("Broken", menu);
             Assert.Contains("Castle", menu);
             Assert.DoesNotContain("Airport", menu);
             Assert.Contains("Hotel", menu);
