@@ -9,4 +9,4 @@ mono stubs/GoogleServer/bin/Debug/net48/GoogleServer.exe "$port" > /tmp/mapprez-
 server=$!
 trap 'kill $server' EXIT
 export http_proxy=http://127.0.0.1:$port MONO_IOMAP=all
-mono stubs/PowerPoint/bin/Debug/net48/PowerPoint.exe 002_MapPrez/bin/Debug/net48/MapPrez.dll
+mono stubs/PowerPoint/bin/Debug/net48/PowerPoint.exe MapPrez/bin/Debug/net48/MapPrez.dll
