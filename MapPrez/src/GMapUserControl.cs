@@ -100,7 +100,7 @@ namespace MapPrez
             GeoCodingResultItem GeoCodingResult;
             try
             {
-                GeoCodingResult = GeoCoding.GetLatLong1(Address);
+                GeoCodingResult = GeoCoding.GetLatLong(Address);
             }
             catch (Exception)
             {

@@ -22,7 +22,7 @@ namespace MapPrez
 
         // GeoCoding site info at http://code.google.com/apis/maps/documentation/geocoding/
 
-        public static GeoCodingResultItem GetLatLong1(string Address_to_GeoCode)
+        public static GeoCodingResultItem GetLatLong(string Address_to_GeoCode)
         {
             // Invariant culture keeps '.' as the decimal separator whatever the user's locale.
             System.Globalization.CultureInfo ActiveCultureInfo = System.Globalization.CultureInfo.InvariantCulture;

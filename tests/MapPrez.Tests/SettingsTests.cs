@@ -161,7 +161,7 @@ namespace MapPrez.Tests
                 using (GoogleServer.TileAndGeocodeServer server = new GoogleServer.TileAndGeocodeServer(0))
                 {
                     c = ActiveConnectionSettings.CurrentConnectionSettings = Proxy(server.Port);
-                    Assert.Equal(200, GeoCoding.GetLatLong1("Europe").StatusCode);
+                    Assert.Equal(200, GeoCoding.GetLatLong("Europe").StatusCode);
                 }
                 Assert.Null(ActiveConnectionSettings.GetWebProxy().Credentials);
                 c.UserName = "proxyuser";
