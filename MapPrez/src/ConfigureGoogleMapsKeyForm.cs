@@ -22,7 +22,7 @@ namespace MapPrez
 
             // Mode 0 is the PowerMapPoint key, 1 your own key with client ID, 2 no key; any other
             // value keeps the designer default, the PowerMapPoint option.
-            if (GoogleAPIKeyManager.ActiveGoogleAPIKey.Mode == 0)
+            if (GoogleAPIKeyManager.ActiveGoogleAPIKey.Mode == GoogleAPIKeyManager.ModeVal.RegularAPIKey)
             {
                 this.Use_PowerMapPoint_KeyRB.Checked = true;
                 this.MapsKeyTextBox.Text = GoogleAPIKeyManager.ActiveGoogleAPIKey.GoogleAPI_Key;
@@ -72,7 +72,7 @@ namespace MapPrez
             // The three radio buttons share one group box, so only one of these blocks runs.
             if (this.Use_PowerMapPoint_KeyRB.Checked)
             {
-                GoogleAPIKeyManager.ActiveGoogleAPIKey.Mode = 0;
+                GoogleAPIKeyManager.ActiveGoogleAPIKey.Mode = GoogleAPIKeyManager.ModeVal.RegularAPIKey;
                 GoogleAPIKeyManager.ActiveGoogleAPIKey.GoogleAPI_Key = MapsKeyTextBox.Text;
                 GoogleAPIKeyManager.ActiveGoogleAPIKey.GoogleAPIClientID = String.Empty;
             }

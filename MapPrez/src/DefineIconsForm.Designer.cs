@@ -58,7 +58,7 @@ namespace MapPrez
             foreach (POI _POI in this.POIs)
             {
                 TextBox POIDisplayTextTextBox             = new TextBox();
-                POIDisplayTextTextBox.Name                = "POIDisplayTextTextBoxName" + i.ToString();
+                POIDisplayTextTextBox.Name                = POIDisplayTextTextBoxNameS + i.ToString();
                 POIDisplayTextTextBox.Text                = _POI.DisplayText;
                 POIDisplayTextTextBox.Left                = 20;
                 POIDisplayTextTextBox.Top                 = 10 + INITALY_INDENT * i;
@@ -67,7 +67,7 @@ namespace MapPrez
                 this.CenterPanel.Controls.Add(POIDisplayTextTextBox);
 
                 PictureBox POIMapIconPictureBox           = new PictureBox();
-                POIMapIconPictureBox.Name                 = "POIIconPictureBoxName" + i.ToString();
+                POIMapIconPictureBox.Name                 = POIIconPictureBoxNameS + i.ToString();
                 if (File.Exists(_POI.IconFileName))
                     POIMapIconPictureBox.Image            = System.Drawing.Image.FromFile(_POI.IconFileName);
                 POIMapIconPictureBox.Left                 = POIDisplayTextTextBox.Left + POIDisplayTextTextBox.Width + 20;
@@ -78,7 +78,7 @@ namespace MapPrez
                 this.CenterPanel.Controls.Add(POIMapIconPictureBox);
                                     
                 Button POISelectIconButton                = new Button();
-                POISelectIconButton.Name                  = "POISelectIconButtonName" + i.ToString();
+                POISelectIconButton.Name                  = POISelectIconButtonNameS + i.ToString();
                 POISelectIconButton.Text      = "SelectIcon";
                 POISelectIconButton.Left                  = POIMapIconPictureBox.Left + POIMapIconPictureBox.Width + 20;
                 POISelectIconButton.Top                   = 10 + INITALY_INDENT * i;
@@ -110,7 +110,7 @@ namespace MapPrez
                 if (File.Exists(NewPOIIconFileName))
                 {
                     this.POIs[CurPOINIndex].IconFileName = NewPOIIconFileName;
-                    PictureBox POIIconPictureBox = this.CenterPanel.Controls["POIIconPictureBoxName" + CurPOINIndex.ToString()] as PictureBox;
+                    PictureBox POIIconPictureBox = this.CenterPanel.Controls[POIIconPictureBoxNameS + CurPOINIndex.ToString()] as PictureBox;
                     if (POIIconPictureBox.Image != null) POIIconPictureBox.Image.Dispose();
                     POIIconPictureBox.Image = System.Drawing.Image.FromFile(this.POIs[CurPOINIndex].IconFileName);
                 }

@@ -16,7 +16,7 @@ namespace MapPrez
         public const string GeoCodingURLPrefix = "http://maps.google.com/maps/geo?q=";
         public const int GeoCodingStatusSuccess = 200;
         /// <summary>
-        /// Pause between requests; the unit is not set here.
+        /// Pause in milliseconds between the requests of a places file.
         /// </summary>
         public const int PauseBetweenGecodingRequests = 130;
 

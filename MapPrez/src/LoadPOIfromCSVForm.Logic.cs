@@ -92,7 +92,7 @@ namespace MapPrez
                                 // Columns are address, category, title and link. The
                                 // post-increment checks that column i exists and then reads it as
                                 // i - 1. Columns missing from a short line stay null.
-                                string[] ArrayStr = line.Split(',');
+                                string[] ArrayStr = line.Split(Utils.CSVSeparatorChar);
                                 DataFromCSV DataFromCSV = new DataFromCSV();
                                 int i = 0;
                                 if (ArrayStr.Length > i++)
@@ -100,7 +100,7 @@ namespace MapPrez
                                     // Commas separate the fields, so dots in the address are
                                     // turned back into commas. For example, "10 Main St.
                                     // Springfield" becomes "10 Main St, Springfield".
-                                    DataFromCSV.CompleteAddress = ArrayStr[i - 1].Replace('.', ',');
+                                    DataFromCSV.CompleteAddress = ArrayStr[i - 1].Replace(Utils.CSVSeparatorReplaceChar, Utils.CSVSeparatorChar);
                                 }
                                 if (ArrayStr.Length > i++)
                                 {
@@ -119,7 +119,7 @@ namespace MapPrez
 	                                // Concatenate the rest adding commas
 					                while (ArrayStr.Length > i++)
 					                {
-						                DataFromCSV.UserLink1 += ',';
+						                DataFromCSV.UserLink1 += Utils.CSVSeparatorChar;
 						                DataFromCSV.UserLink1 += ArrayStr[i - 1];
 					                }
 							    }
@@ -260,7 +260,7 @@ namespace MapPrez
 						}
 	                }
                     // Add point 
-                    System.Threading.Thread.Sleep(130);
+                    System.Threading.Thread.Sleep(GeoCoding.PauseBetweenGecodingRequests);
 					// Each row also waits 130 ms, so 100 rows take at least 13 seconds. When the
 					// title is empty, the address is used as the title.
 					if (GMapUserControl.AddPOI(DataFromCSV.CompleteAddress 
