@@ -274,7 +274,7 @@ public class ConnectionSettingsForm : Form
 
     private ConnectionSettings GetControlValues()
         {
-        ConnectionSettings result = new ConnectionSettings
+        return new ConnectionSettings
             {
             EnableProxyAuthentication = this.EnableProxyAuthenticationCheckBox.Checked,
             HostName                  = this.HostNameTextBox.Text,
@@ -282,8 +282,6 @@ public class ConnectionSettingsForm : Form
             UserName                  = this.UserNameTextBox.Text,
             Password                  = this.PasswordTextBox.Text
             };
-
-        return result;
         }
 
     private void CheckConnectionButton_Click(object sender, EventArgs e)

@@ -306,7 +306,7 @@ public class EditPOIIconsForm : Form
         // Later items are shifted down so they keep pointing at their own image. For example,
         // deleting image 2 of 5 turns ImageIndex 3 and 4 into 2 and 3.
         foreach (ListViewItem Item in POIIconsListView.Items)
-            if (Item is ListViewItem && ((ListViewItem) Item).ImageIndex>= l_ImageIndex) ((ListViewItem) Item).ImageIndex--;
+            if (Item.ImageIndex>= l_ImageIndex) Item.ImageIndex--;
             
         POIIconsListView.Items.    RemoveAt(POIIconsListView.SelectedIndices[0]);
         POIIconsImageList.Images. RemoveAt(l_ImageIndex); 

@@ -38,7 +38,7 @@ namespace MapPrez
                     DownloadClient.Proxy = ActiveConnectionSettings.GetWebProxy();
 
                 // Download the result
-                DownloadedResult = DownloadClient.DownloadString(RequestUrl).ToString();
+                DownloadedResult = DownloadClient.DownloadString(RequestUrl);
             }
             // Parse the result.
             string[] ResultTokens = DownloadedResult.Split(new char[] { ',' });

@@ -66,7 +66,7 @@ namespace MapPrez
             // Clearing first keeps the list from filling with duplicates if this method runs more
             // than once.
             this.Place_text_font_sizeCB.Items.Clear();
-            this.Place_text_font_sizeCB.Items.AddRange((object[])Place_text_font_sizes);
+            this.Place_text_font_sizeCB.Items.AddRange(Place_text_font_sizes);
             // Setting Text shows the stored size even when it is not one of the listed sizes, for
             // example 13.
             this.Place_text_font_sizeCB.Text = options.TextShapeFontSize.ToString();

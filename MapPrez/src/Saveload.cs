@@ -82,8 +82,7 @@ namespace MapPrez
         {
             StringReader stringReader = new StringReader(XMLForDeserialization);
             XmlSerializer xmlSerializer = new XmlSerializer(TypeToLoad);
-            object ObjectToReturn = xmlSerializer.Deserialize(stringReader);
-            return ObjectToReturn;
+            return xmlSerializer.Deserialize(stringReader);
         }
 
         public static bool SaveToRegistry(string SValue, string RegValueName)
