@@ -20,7 +20,7 @@ namespace MapPrez
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LinkOfPOIForm));
             this.Cancel = new System.Windows.Forms.Button();
             this.OkButton = new System.Windows.Forms.Button();
-            this.Choose_the_type_of_ma_you_requireGroupBox = new System.Windows.Forms.GroupBox();
+            this.Choose_the_link_from_this_placeGroupBox = new System.Windows.Forms.GroupBox();
             this.CustomSlideShowComboBox = new System.Windows.Forms.ComboBox();
             this.CustomSlideShowRB = new System.Windows.Forms.RadioButton();
             this.NoneRB = new System.Windows.Forms.RadioButton();
@@ -30,7 +30,7 @@ namespace MapPrez
             this.ExternalURLRB = new System.Windows.Forms.RadioButton();
             this.Special_internal_linkRB = new System.Windows.Forms.RadioButton();
             this.Internal_link_to_slideRB = new System.Windows.Forms.RadioButton();
-            this.Choose_the_type_of_ma_you_requireGroupBox.SuspendLayout();
+            this.Choose_the_link_from_this_placeGroupBox.SuspendLayout();
             this.SuspendLayout();
             // 
             // Cancel
@@ -53,23 +53,23 @@ namespace MapPrez
             this.OkButton.UseVisualStyleBackColor = true;
             this.OkButton.Click += new System.EventHandler(this.OkButton_Click);
             // 
-            // Choose_the_type_of_ma_you_requireGroupBox
+            // Choose_the_link_from_this_placeGroupBox
             // 
-            this.Choose_the_type_of_ma_you_requireGroupBox.Controls.Add(this.CustomSlideShowComboBox);
-            this.Choose_the_type_of_ma_you_requireGroupBox.Controls.Add(this.CustomSlideShowRB);
-            this.Choose_the_type_of_ma_you_requireGroupBox.Controls.Add(this.NoneRB);
-            this.Choose_the_type_of_ma_you_requireGroupBox.Controls.Add(this.Special_internal_link_ComboBox);
-            this.Choose_the_type_of_ma_you_requireGroupBox.Controls.Add(this.ExternalURLTextBox);
-            this.Choose_the_type_of_ma_you_requireGroupBox.Controls.Add(this.SlidesComboBox);
-            this.Choose_the_type_of_ma_you_requireGroupBox.Controls.Add(this.ExternalURLRB);
-            this.Choose_the_type_of_ma_you_requireGroupBox.Controls.Add(this.Special_internal_linkRB);
-            this.Choose_the_type_of_ma_you_requireGroupBox.Controls.Add(this.Internal_link_to_slideRB);
-            this.Choose_the_type_of_ma_you_requireGroupBox.Location = new System.Drawing.Point(12, 12);
-            this.Choose_the_type_of_ma_you_requireGroupBox.Name = "Choose_the_type_of_ma_you_requireGroupBox";
-            this.Choose_the_type_of_ma_you_requireGroupBox.Size = new System.Drawing.Size(393, 194);
-            this.Choose_the_type_of_ma_you_requireGroupBox.TabIndex = 18;
-            this.Choose_the_type_of_ma_you_requireGroupBox.TabStop = false;
-            this.Choose_the_type_of_ma_you_requireGroupBox.Text = "Choose the link from this place:";
+            this.Choose_the_link_from_this_placeGroupBox.Controls.Add(this.CustomSlideShowComboBox);
+            this.Choose_the_link_from_this_placeGroupBox.Controls.Add(this.CustomSlideShowRB);
+            this.Choose_the_link_from_this_placeGroupBox.Controls.Add(this.NoneRB);
+            this.Choose_the_link_from_this_placeGroupBox.Controls.Add(this.Special_internal_link_ComboBox);
+            this.Choose_the_link_from_this_placeGroupBox.Controls.Add(this.ExternalURLTextBox);
+            this.Choose_the_link_from_this_placeGroupBox.Controls.Add(this.SlidesComboBox);
+            this.Choose_the_link_from_this_placeGroupBox.Controls.Add(this.ExternalURLRB);
+            this.Choose_the_link_from_this_placeGroupBox.Controls.Add(this.Special_internal_linkRB);
+            this.Choose_the_link_from_this_placeGroupBox.Controls.Add(this.Internal_link_to_slideRB);
+            this.Choose_the_link_from_this_placeGroupBox.Location = new System.Drawing.Point(12, 12);
+            this.Choose_the_link_from_this_placeGroupBox.Name = "Choose_the_link_from_this_placeGroupBox";
+            this.Choose_the_link_from_this_placeGroupBox.Size = new System.Drawing.Size(393, 194);
+            this.Choose_the_link_from_this_placeGroupBox.TabIndex = 18;
+            this.Choose_the_link_from_this_placeGroupBox.TabStop = false;
+            this.Choose_the_link_from_this_placeGroupBox.Text = "Choose the link from this place:";
             // 
             // CustomSlideShowComboBox
             // 
@@ -167,7 +167,7 @@ namespace MapPrez
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(432, 248);
-            this.Controls.Add(this.Choose_the_type_of_ma_you_requireGroupBox);
+            this.Controls.Add(this.Choose_the_link_from_this_placeGroupBox);
             this.Controls.Add(this.Cancel);
             this.Controls.Add(this.OkButton);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
@@ -175,8 +175,8 @@ namespace MapPrez
             this.Name = "LinkOfPOIForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Place link";
-            this.Choose_the_type_of_ma_you_requireGroupBox.ResumeLayout(false);
-            this.Choose_the_type_of_ma_you_requireGroupBox.PerformLayout();
+            this.Choose_the_link_from_this_placeGroupBox.ResumeLayout(false);
+            this.Choose_the_link_from_this_placeGroupBox.PerformLayout();
             this.ResumeLayout(false);
 
         }
@@ -185,7 +185,7 @@ namespace MapPrez
 
         private System.Windows.Forms.Button Cancel;
         private System.Windows.Forms.Button OkButton;
-        private System.Windows.Forms.GroupBox Choose_the_type_of_ma_you_requireGroupBox;
+        private System.Windows.Forms.GroupBox Choose_the_link_from_this_placeGroupBox;
         private System.Windows.Forms.RadioButton ExternalURLRB;
         private System.Windows.Forms.RadioButton Special_internal_linkRB;
         private System.Windows.Forms.RadioButton Internal_link_to_slideRB;
