@@ -1,5 +1,5 @@
-// A2 Insert map, A3 places in the editor, A4 load places, A5 delete points, A6 refresh points,
-// A7 define icons, A8 edit icons, A9 define categories, A10 save places, A11 export to Excel:
+// Insert map, places in the editor, load places, delete points, refresh points, define icons,
+// edit icons, define categories, save places, export to Excel:
 // the map editor (GMapUserControl) in its task pane, opened from the ribbon's Insert.
 using System;
 using System.Collections.Generic;

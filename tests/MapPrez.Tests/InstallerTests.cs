@@ -1,4 +1,4 @@
-// Installer custom action (jobs I1 Install, I2 Uninstall) on real registry keys (Mono keeps them in files).
+// Installer custom action (Install, Uninstall) on real registry keys (Mono keeps them in files).
 using System;
 using System.Collections;
 using System.Collections.Generic;

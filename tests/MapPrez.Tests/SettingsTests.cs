@@ -1,6 +1,6 @@
-// A12 Options, Advanced (Google key modes) and Connection saved encrypted and shown after a restart;
-// the proxy settings and the server key rule; the encrypted formats; A15 Help and Buy open their URL, and A4 Open example its file;
-// A18 the web params demo.
+// Options, Advanced (Google key modes) and Connection saved encrypted and shown after a restart;
+// the proxy settings and the server key rule; the encrypted formats; Help and Buy open their URL, and Open example its file;
+// the web params demo.
 using System;
 using System.Diagnostics;
 using System.IO;

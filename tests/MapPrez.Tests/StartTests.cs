@@ -1,5 +1,5 @@
-// A1 Start (first start, expired trial), A13 About and licence, A14 Register credits (refused files),
-// A16 Check updates now, A17 the ribbon timer's window scan (native user32 stand-in).
+// Start (first start, expired trial), About and licence, Register credits (refused files),
+// Check updates now, the ribbon timer's window scan (native user32 stand-in).
 using System;
 using System.IO;
 using System.Linq;
